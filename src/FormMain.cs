@@ -144,7 +144,7 @@ namespace MediaTalk
 
         private MPNode TopNode
         {
-            get { return (MPNode)treeView.TopNode; }
+            get { return treeView.Nodes.Count > 0 ? (MPNode)treeView.Nodes[0] : null; }
         }
 
         private bool bStartOverAfter
@@ -690,15 +690,15 @@ namespace MediaTalk
                 _refresh_cnt = CNT_REFRESH;
                 if (_pos != null)
                 {
-                    // Truncated to whole seconds. The text is not zero-padded, so 65 s of 185 s
-                    // shows as "1:5/3:5". Hours are dropped from both values.
+                    // Truncated to whole seconds, shown as minutes (hours counted in) and two-digit
+                    // seconds, so 65 s of 185 s shows as "1:05/3:05".
                     int pos = (int)_pos.CurrentPosition;
                     int dur = (int)_pos.Duration;
                     toolStripProgressBar.Value = pos;
 
                     TimeSpan t = new TimeSpan(0, 0, pos);
                     TimeSpan d = new TimeSpan(0, 0, dur);
-                    string str = t.Minutes + ":" + t.Seconds + "/" + d.Minutes + ":" + d.Seconds;
+                    string str = (int)t.TotalMinutes + ":" + t.Seconds.ToString("00") + "/" + (int)d.TotalMinutes + ":" + d.Seconds.ToString("00");
                     
                     toolStripStatusLabelTime.Text = str;
                 }

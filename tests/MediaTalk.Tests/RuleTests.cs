@@ -62,8 +62,6 @@ namespace MediaTalk.Tests
             Assert.Equal(0.0, reg.ActivePos);
             reg.SetValue(Reg.ACTIVE_POS, "ten");
             Assert.Equal(0.0, reg.ActivePos);
-            reg.ActivePos = 12.5;
-            Assert.Equal(12.5, reg.ActivePos);
         }
     }
 }

@@ -142,8 +142,8 @@ namespace MediaTalk.Tests
     public abstract class PlayerTest : IDisposable
     {
         protected readonly string Root = Path.Combine(Path.GetTempPath(), "MediaTalk.Tests." + Guid.NewGuid().ToString("N"));
-        private readonly string[] _names = new string[0];
-        private readonly object[] _values = new object[0];
+        private readonly string[] _names;
+        private readonly object[] _values;
 
         protected PlayerTest()
         {
@@ -168,10 +168,13 @@ namespace MediaTalk.Tests
         public void Dispose()
         {
             ClearSettings();
-            Reg reg = new Reg();
-            for (int i = 0; i < _names.Length; i++)
+            if (_names != null)
             {
-                reg.SetValue(_names[i], _values[i].ToString());
+                Reg reg = new Reg();
+                for (int i = 0; i < _names.Length; i++)
+                {
+                    reg.SetValue(_names[i], _values[i].ToString());
+                }
             }
             Directory.Delete(Root, true);
         }

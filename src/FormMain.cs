@@ -118,6 +118,7 @@ namespace MediaTalk
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            _dataTimer.Dispose();
             _dataTimer = null;
 
             if (_pos != null)
@@ -282,9 +283,17 @@ namespace MediaTalk
             FileInfo di = nodep.FileInfo;
             string sPath = di.FullName;
             // Recurses through every subdirectory and fills the list for each, so a deep root
-            // folder is walked in full once. GetDirectories throws on an inaccessible folder, and
-            // nothing here catches it.
-            string[] aSubDirs = Directory.GetDirectories(sPath);
+            // folder is walked in full once. A folder that is missing or can't be read shows
+            // without subfolders, and the rest of the tree and the start-up go on.
+            string[] aSubDirs;
+            try
+            {
+                aSubDirs = Directory.GetDirectories(sPath);
+            }
+            catch
+            {
+                return;
+            }
 
             foreach (string sSubDir in aSubDirs)
             {
@@ -388,6 +397,10 @@ namespace MediaTalk
                 }
             }
             catch (System.IO.DirectoryNotFoundException ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
             {
                 MessageBox.Show(ex.Message);
             }
@@ -990,8 +1003,10 @@ namespace MediaTalk
             // The border is drawn on the form just outside the focused pane, with the rectangle
             // grown by the pen width on each side.
             r.Inflate(BORDER_PEN_WIDTH,BORDER_PEN_WIDTH);
-            Pen pen = new Pen(BORDER, BORDER_PEN_WIDTH);
-            e.Graphics.DrawRectangle(pen, r);
+            using (Pen pen = new Pen(BORDER, BORDER_PEN_WIDTH))
+            {
+                e.Graphics.DrawRectangle(pen, r);
+            }
         }
     }
 }

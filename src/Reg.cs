@@ -50,6 +50,7 @@ namespace MediaTalk
 			string value = "";
 			Reg r = new Reg(SETTINGS_SEC);
 			r.GetValue(sName, ref value);
+			r._reg?.Close();
 			return value;
 
 		}
@@ -58,6 +59,7 @@ namespace MediaTalk
 		{
 			Reg r = new Reg(SETTINGS_SEC);
 			r.SetValue(sName, sValue);
+			r._reg?.Close();
 		}
 
 
@@ -98,6 +100,7 @@ namespace MediaTalk
 				string value = "";
 				Reg r = new Reg(SETTINGS_SEC);
 				r.GetValue(ACTIVE_POS, ref value);
+				r._reg?.Close();
 			
 				// An empty, missing or unparsable value gives position 0.0, so playback starts
 				// from the beginning.
@@ -115,6 +118,7 @@ namespace MediaTalk
 				string s = value.ToString();
 				Reg r = new Reg(SETTINGS_SEC);				
 				r.SetValue(ACTIVE_POS, s);
+				r._reg?.Close();
 			
 			}
 		}

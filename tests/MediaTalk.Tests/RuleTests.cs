@@ -60,7 +60,7 @@ namespace MediaTalk.Tests
             Reg reg = new Reg();
             reg.SetValue(Reg.ACTIVE_POS, "");
             Assert.Equal(0.0, reg.ActivePos);
-            reg.SetValue(Reg.ACTIVE_POS, "ten");
+            new Reg().SetValue(Reg.ACTIVE_POS, "ten");
             Assert.Equal(0.0, reg.ActivePos);
         }
     }

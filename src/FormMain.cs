@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Resources;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
@@ -615,7 +613,6 @@ namespace MediaTalk
 
         private void OnPlayChange()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(FormMain));
             if (_bPlaying)
             {
                 toolStripButtonPlay.Text = "Pause";

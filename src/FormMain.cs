@@ -360,11 +360,11 @@ namespace MediaTalk
 
         private void GetFiles(string path, string filter, ref List<FileInfo> dest)
         {
-            string[] mp3Files = Directory.GetFiles(
+            string[] aFiles = Directory.GetFiles(
                 path,
                 filter
             );
-            foreach (string sFile in mp3Files)
+            foreach (string sFile in aFiles)
             {
                 FileInfo fi = new FileInfo(sFile);
                 dest.Add(fi);
